@@ -47,7 +47,11 @@ public static class Scene
         PopupButtons("popup_frame", "frame/frame_color_", 0, 28, 28);
         PopupButtons("popup_shape", "shape/shape_", 1, 20, 20);
         Camera ledCamera = Add<Camera>("Camera/LEDCamera");
+        ledCamera.rect = new Rect(0.57f, 0.44f, 0.4f, 0.4f);
         Camera stickCamera = Add<Camera>("Camera/LightStickCamera");
+        stickCamera.transform.localPosition = new Vector3(155f, -24f, 0f);
+        stickCamera.transform.rotation = Quaternion.Euler(0f, 0f, 90f);
+        stickCamera.orthographicSize = 25f;
 
         // The managers.
         mainMng main = Add<mainMng>("main");

@@ -611,7 +611,7 @@ public class Btn : MonoBehaviour {
             {
                 effect_img[i].sprite = effect_spr[i];
             }
-
+            effect_end();
         }
 
         else if (num != 0)

@@ -36,15 +36,15 @@ public static class Player
         int frames = 1;
         try
         {
-            GameObject target = words.Length > 1 ? Find(words[1]) : null;
+            string rest = line.Substring(words[0].Length).Trim();
             switch (words[0])
             {
-                case "type": Need(target, words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : ""; break;
-                case "click": PlayerLoop.Click(Need(target, words[1])); break;
-                case "key": PlayerLoop.Press(Enum.Parse<KeyCode>(words[1])); break;
-                case "wait": frames = (int)Math.Round(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) / Dt); break;
-                case "show": Console.WriteLine(Show(Need(target, words[1]))); break;
-                default: Call(Need(Find(words[0]), words[0]), words[1], words.Length > 2 ? words[2] : null); break;
+                case "type": Need(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : ""; break;
+                case "click": PlayerLoop.Click(Need(rest)); break;
+                case "key": PlayerLoop.Press(Enum.Parse<KeyCode>(rest)); break;
+                case "wait": frames = (int)Math.Round(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) / Dt); break;
+                case "show": Console.WriteLine(Show(Need(rest))); break;
+                default: Call(Need(words[0]), words[1], words.Length > 2 ? words[2] : null); break;
             }
         }
         catch (Exception e)
@@ -55,7 +55,7 @@ public static class Player
             PlayerLoop.Frame(Dt);
     }
 
-    static GameObject Need(GameObject go, string name) => go ?? throw new ArgumentException("no object " + name);
+    static GameObject Need(string name) => Find(name) ?? throw new ArgumentException("no object " + name);
 
     // A button's click: the public method of that name on a component of the object, its
     // argument converted to the parameter's type (an int or bool overload before a string one).

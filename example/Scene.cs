@@ -121,6 +121,7 @@ public static class Scene
         file.led_camera = ledCamera;
         file.CM = camera;
         Fill(file, "led");
+        file.skin_smallimg.gameObject.SetActive(false);
 
         stick.Admob_mng = admob;
         stick.main = main.gameObject;

@@ -468,7 +468,7 @@ public class Btn : MonoBehaviour {
     }
     public void btn_reverse(bool temp)
     {
-        if (LED.Instance.is_reverse == false)
+        if (temp == false)
         {
             CancelInvoke("Reverse");
             LED.Instance.is_reverse = false;
@@ -478,6 +478,7 @@ public class Btn : MonoBehaviour {
         }
         else
         {
+            CancelInvoke("Reverse");
             InvokeRepeating("Reverse", 0.0f, 0.5f);
             LED.Instance.is_reverse = true;
             GameObject.Find("canvas_parents/Canvas/screen_led/2_effect_play/Effect/effect_reverse/reverse").GetComponent<Image>().sprite = effect_on_off[1];
@@ -517,6 +518,7 @@ public class Btn : MonoBehaviour {
     {
         if (LED.Instance.is_frame_play == true)
         {
+            CancelInvoke("FramePlay");
             InvokeRepeating("FramePlay", 0.0f, 0.5f);
             LED.Instance.is_frame_play = true;
             GameObject.Find("canvas_parents/Canvas/screen_led/2_effect_play/Effect/effect_frame/frame").GetComponent<Image>().sprite = effect_on_off[1];
@@ -616,6 +618,8 @@ public class Btn : MonoBehaviour {
 
         else if (num != 0)
         {
+            if (is_effect)
+                effect_img[effect_now - 1].sprite = effect_spr[effect_now - 1];
             effect_now = num;
             is_effect = true;
             effect_img[num-1].sprite = effect_spr[num+7];

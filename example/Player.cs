@@ -51,8 +51,15 @@ public static class Player
         {
             Console.WriteLine("error: " + line + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
         }
-        for (int i = 0; i < frames && !PlayerLoop.quit; i++)
-            PlayerLoop.Frame(Dt);
+        try
+        {
+            for (int i = 0; i < frames && !PlayerLoop.quit; i++)
+                PlayerLoop.Frame(Dt);
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("error in a frame after " + line + ": " + e.Message);
+        }
     }
 
     static GameObject Need(string name) => Find(name) ?? throw new ArgumentException("no object " + name);

@@ -116,7 +116,7 @@ public class Btn : MonoBehaviour {
 
         //local language
         string lang = Application.systemLanguage.ToString();
-        if (lang == "Korean")
+        if (lang == "Korean" || lang == "English")
         {
             sel_max_size = 10;
         }
@@ -145,8 +145,8 @@ public class Btn : MonoBehaviour {
         {
             font_right.gameObject.SetActive(false);
             font_left.gameObject.SetActive(false);
-            font_sel_num = 1;
-            text.font = font_sel[7];
+            LED.Instance.font = font_sel[7].ToString();
+            btn_font_sel("load");
         }
     }
 
@@ -474,6 +474,9 @@ public class Btn : MonoBehaviour {
             LED.Instance.is_reverse = false;
             GameObject.Find("canvas_parents/Canvas/screen_led/2_effect_play/Effect/effect_reverse/reverse").GetComponent<Image>().sprite = effect_on_off[0];
             text.color = color[LED.Instance.text_color];
+            text1.color = color[LED.Instance.text_color];
+            text2.color = color[LED.Instance.text_color];
+            text3.color = color[LED.Instance.text_color];
             led_bg.color = color[LED.Instance.bg_color];
         }
         else
@@ -503,6 +506,9 @@ public class Btn : MonoBehaviour {
                 LED.Instance.is_reverse = false;
                 GameObject.Find("canvas_parents/Canvas/screen_led/2_effect_play/Effect/effect_reverse/reverse").GetComponent<Image>().sprite = effect_on_off[0];
                 text.color = color[LED.Instance.text_color];
+                text1.color = color[LED.Instance.text_color];
+                text2.color = color[LED.Instance.text_color];
+                text3.color = color[LED.Instance.text_color];
                 led_bg.color = color[LED.Instance.bg_color];
             }
         }
@@ -512,6 +518,9 @@ public class Btn : MonoBehaviour {
         Color temp = text.color;
         text.color = led_bg.color;
         led_bg.color = temp;
+        text1.color = text.color;
+        text2.color = text.color;
+        text3.color = text.color;
     }
 
     public void btn_frameplay(bool temp)
@@ -650,7 +659,7 @@ public class Btn : MonoBehaviour {
         }
         else
         {
-            text.transform.localPosition = new Vector3(Screen.height + (text.preferredWidth / 2), 0, 0);
+            text.transform.localPosition = new Vector3(Screen.width + (text.preferredWidth / 2), 0, 0);
         }
     }
     void Effect2()

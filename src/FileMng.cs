@@ -229,11 +229,11 @@ public class FileMng : MonoBehaviour {
             }
         }
 
-        media_scanning();
+        media_scanning(skin_path);
         skin_Tex_load();
     }
 
-    void media_scanning()
+    void media_scanning(string path)
     {
         if (Application.platform == RuntimePlatform.Android)
         {
@@ -241,7 +241,7 @@ public class FileMng : MonoBehaviour {
             AndroidJavaObject jo = jcPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
             AndroidJavaClass jcPath = new AndroidJavaClass("android.net.Uri");
-            AndroidJavaObject jPath = jcPath.CallStatic<AndroidJavaObject>("parse", "file://" + skin_path);
+            AndroidJavaObject jPath = jcPath.CallStatic<AndroidJavaObject>("parse", "file://" + path);
             AndroidJavaObject objMediaScanIntent = new AndroidJavaObject("android.content.Intent",
                 new object[2] { "android.intent.action.MEDIA_SCANNER_SCAN_FILE", jPath });
             jo.Call("sendBroadcast", objMediaScanIntent);
@@ -265,8 +265,7 @@ public class FileMng : MonoBehaviour {
                 skin_big_tex[i].name = png_filelist[i];
                 skin_big_tex[i].LoadImage(File.ReadAllBytes(png_filelist[i]));
 
-                skin_btns_tex.Add(new Texture2D(320, 180));
-                skin_btns_tex[i] = ScaleTexture(skin_big_tex[i], 320, 180);
+                skin_btns_tex.Add(ScaleTexture(skin_big_tex[i], 320, 180));
                 skin_btns[i].obj.GetComponent<UnityEngine.UI.Image>().sprite = Sprite.Create(skin_btns_tex[i], new Rect(0, 0, 320f, 180f), new Vector2(0.5f, 0.5f));
             }
         }
@@ -470,9 +469,12 @@ public class FileMng : MonoBehaviour {
             RenderTexture.active = temp;
             tempImage.ReadPixels(new Rect(0, 0, 1280, 720), 0, 0);
             led_camera.targetTexture = null;
+            RenderTexture.active = null;
 
             byte[] pngData = tempImage.EncodeToPNG();
             File.WriteAllBytes(led_png_path + filename + ".png", pngData);
+            Destroy(tempImage);
+            Destroy(temp);
 
 
             CM.SetCamera_Preview();
@@ -489,9 +491,12 @@ public class FileMng : MonoBehaviour {
             RenderTexture.active = temp;
             tempImage.ReadPixels(new Rect(0, 0, 1280, 720), 0, 0);
             led_camera.targetTexture = null;
+            RenderTexture.active = null;
 
             byte[] pngData = tempImage.EncodeToPNG();
             File.WriteAllBytes(led_png_path + filename + ".png", pngData);
+            Destroy(tempImage);
+            Destroy(temp);
 
             CM.SetCamera_Preview();
             BTNMNG.GetComponent<Btn>().btn_reverse(true);
@@ -507,15 +512,18 @@ public class FileMng : MonoBehaviour {
             RenderTexture.active = temp;
             tempImage.ReadPixels(new Rect(0, 0, 1280, 720), 0, 0);
             led_camera.targetTexture = null;
+            RenderTexture.active = null;
 
             byte[] pngData = tempImage.EncodeToPNG();
             File.WriteAllBytes(led_png_path + filename + ".png", pngData);
+            Destroy(tempImage);
+            Destroy(temp);
 
 
             CM.SetCamera_Preview();
         }
 
-        media_scanning();
+        media_scanning(led_png_path + filename + ".png");
         popup_save.gameObject.SetActive(false);
     }
 
@@ -548,10 +556,12 @@ public class FileMng : MonoBehaviour {
         {
             Destroy(led_btns[i].obj);
             Destroy(del_btns[i].obj);
+            Destroy(led_btns_tex[i]);
         }
 
         led_btns.Clear();
         del_btns.Clear();
+        led_btns_tex.Clear();
 
         led_filelist = System.IO.Directory.GetFiles(led_png_path, "*.png").ToList<string>();
         if (led_filelist.Count > 0)
@@ -563,9 +573,10 @@ public class FileMng : MonoBehaviour {
             {
                 led_btns.Add(new led_btn(i, FileName(led_filelist[i])));
 
-                led_btns_tex.Add(new Texture2D(320, 180));
-                led_btns_tex[i].LoadImage(File.ReadAllBytes(led_filelist[i]));
-                led_btns_tex[i] = ScaleTexture(led_btns_tex[i], 320, 180);
+                Texture2D png = new Texture2D(320, 180);
+                png.LoadImage(File.ReadAllBytes(led_filelist[i]));
+                led_btns_tex.Add(ScaleTexture(png, 320, 180));
+                Destroy(png);
                 led_btns[i].obj.GetComponent<UnityEngine.UI.Image>().sprite = Sprite.Create(led_btns_tex[i], new Rect(0, 0, 320f, 180f), new Vector2(0.5f, 0.5f));
 
                 del_btns.Add(new delete_btn(i,FileName(led_filelist[i])));
@@ -591,7 +602,7 @@ public class FileMng : MonoBehaviour {
             }
         }
         filename = filename.Substring(0, 14);
-        string temp_data = led_path + filename + ".dat";
+        string temp_data = pathForDocumentsFile(filename + ".dat");
         string temp_png = led_png_path + filename + ".png";
         Debug.Log(" tempdat ? " + temp_data);
         Debug.Log(" tempdat ? " + temp_png);
@@ -694,7 +705,7 @@ public class FileMng : MonoBehaviour {
 
     void Led_Load(string filename)
     {
-        string path = led_path + filename;
+        string path = pathForDocumentsFile(filename);
         if (File.Exists(path))
         {
             LedData data = JsonUtility.FromJson<LedData>(File.ReadAllText(path));
@@ -711,6 +722,7 @@ public class FileMng : MonoBehaviour {
             LED.Instance.frame_color = data.frame_color;
             LED.Instance.bg_shape = data.bg_shape;
             LED.Instance.is_reverse = data.is_reverse;
+            LED.Instance.is_blink = data.is_blink;
             LED.Instance.is_frame_play = data.is_frame_play;
             LED.Instance.effect_num = data.effect_num;
             LED.Instance.skin = data.skin;
@@ -727,9 +739,9 @@ public class FileMng : MonoBehaviour {
             BTNMNG.GetComponent<Btn>().load_effect(LED.Instance.effect_num);
             skin_setting(LED.Instance.skin);
 
-            for (int i = 0; i < led_filelist.Count;i++)
+            for (int i = 0; i < png_filelist.Count;i++)
             {
-                if (led_filelist[i] == LED.Instance.skin)
+                if (png_filelist[i] == LED.Instance.skin)
                 {
                     Debug.Log("!!!");
                     skin_img.gameObject.SetActive(true);

@@ -205,6 +205,7 @@ public class UIMng : MonoBehaviour {
 		//popup_exit
 		popup_exit_ok.sprite = popup_exit_ok_spr[ui_num];
 		popup_exit_cancel.sprite = popup_exit_cancel_spr[ui_num];
+		popup_exit_script.sprite = popup_exit_script_spr[ui_num];
 
 		//*******stickMng********
 		stick_bg.sprite = stick_bg_spr[ui_num];

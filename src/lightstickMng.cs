@@ -322,7 +322,7 @@ public class lightstickMng : MonoBehaviour {
 			is_blink = true;
 			blink_img.sprite = blink_spr[1];
 			blink_bg.SetActive (true);
-			InvokeRepeating("Blink", 0, 0.5f);
+			InvokeRepeating("Blink", 0.5f, 0.5f);
 		}
 	}
 

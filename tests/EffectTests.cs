@@ -57,7 +57,7 @@ public class EffectTests : SceneTest
         Run("Btn btn_effect 1");
         Assert.Equal(-12f, Label("Text").localPosition.x);
         Assert.True(Until(() => Label("Text").localPosition.x > 0));
-        Assert.Equal(720f + 450f, Label("Text").localPosition.x);
+        Assert.Equal(1280f + 450f, Label("Text").localPosition.x);
         Run("Btn btn_effect 2");
         Assert.Equal(12f, Label("Text").localPosition.x);
         Assert.True(Until(() => Label("Text").localPosition.x < 0));

@@ -72,7 +72,7 @@ public class FileTests : SceneTest
         Assert.False(Active("Canvas_popup/popup_load"));
         Assert.Equal(("First\nSign", "Sign", 2, 225), (Label("Text").text, Label("Text2").text, LED.Instance.line, Label("Text1").fontSize));
         Assert.True(Active("led/field2"));
-        Assert.Equal(new Color(255f, 187f / 255f, 0f), Label("Text1").color);
+        Assert.Equal(new Color(255f, 187f / 255f, 0f), Get<Image>("led/text_img").color);
         Assert.True(Blinks(Sign + "bg"));
         Assert.Equal(new Color(104f / 255f, 233f / 255f, 255f), Get<Image>(Sign + "frame1/frame_color10").color);
         Assert.Equal("frame_sprite_out4", Get<Image>(Sign + "shape1/frame_shape11").sprite.name);
@@ -91,12 +91,15 @@ public class FileTests : SceneTest
     public void F2_NoEffectLoadCentresTheTextAndAnUncheckedOkLoadsNothing()
     {
         Run("type field1 Still");
+        LED.Instance.is_blink = true;
         Save();
+        LED.Instance.is_blink = false;
         Run("type field1 Moving", "Btn btn_effect 7", "wait 0.5", "FileMng btn_load", "click " + Load + Saved()[0] + "_0", "FileMng btn_check", "FileMng btn_loadpopup_ok");
         Assert.Equal("Moving", Label("Text").text);
         Assert.False(Active("Canvas_popup/popup_load"));
         Run("FileMng btn_load", "click " + Load + Saved()[0] + "_0", "FileMng btn_loadpopup_ok", "wait 0.5");
         Assert.Equal("Still", Label("Text").text);
+        Assert.True(LED.Instance.is_blink);
         Assert.True(Label("Text").IsActive());
         Assert.False(Label("Text1").IsActive());
         Assert.Equal(new Vector3(0, 0, 0), Label("Text").transform.localPosition);
@@ -115,6 +118,7 @@ public class FileTests : SceneTest
         Assert.Equal(saved[1] + "_0", Player.Find(Load + saved[1] + "_0")?.name);
         Assert.Null(Player.Find(Load + saved[0]));
         Assert.Null(Player.Find(Load + saved[1] + "_1"));
+        Assert.Single(Get<FileMng>("FileMng").led_btns_tex);
     }
 
     [Fact]

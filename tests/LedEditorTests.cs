@@ -77,11 +77,11 @@ public class LedEditorTests : SceneTest
     }
 
     [Fact]
-    public void L4_FontStaysOnlyOutsideKorean()
+    public void L4_FontStepsInEnglishAndStaysOnFont8Elsewhere()
     {
         Run("Btn btn_font_sel right");
-        Assert.Equal("1", Get<Text>("led/sel_text").text);
-        Assert.Equal("font_sel0", Label("Text").font.name);
+        Assert.Equal("2", Get<Text>("led/sel_text").text);
+        Assert.Equal("font_sel1", Label("Text").font.name);
         Start("fr-FR");
         Assert.False(Active("led/font_right"));
         Assert.Equal("font_sel7", Label("Text").font.name);

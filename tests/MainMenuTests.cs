@@ -26,6 +26,7 @@ public class MainMenuTests : SceneTest
         Start(culture);
         Assert.Equal("main_btn2_spr" + index, Get<Image>("UIMng/main_btn2").sprite.name);
         Assert.Equal("popup_exit_cancel_spr" + index, Get<Image>("UIMng/popup_exit_cancel").sprite.name);
+        Assert.Equal("popup_exit_script_spr" + index, Get<Image>("UIMng/popup_exit_script").sprite.name);
     }
 
     [Fact]
